@@ -1,0 +1,6 @@
+namespace MHLab.Patch.Core.Client.Progresses
+{
+    public class UpdateProgress
+    {
+    }
+}
