@@ -43,7 +43,7 @@ public class LauncherWindow : MonoBehaviour
     {
         // A button named "Discord" becomes "DISCORD". A button name with no matching key throws
         // KeyNotFoundException on click.
-        string upperName = name.ToUpper();
+        string upperName = name.ToUpperInvariant();
         Application.OpenURL(this.socialLinks[upperName]);
 
     }
