@@ -12,16 +12,16 @@ namespace MHLab.Patch.Utilities
         /// <returns>True if the first command line value starting with the parameter carries exactly the provided expectedValue</returns>
         public static bool IsLaunchedWithCorrectParameter(string parameter, string expectedValue)
         {
-            foreach (string a in Environment.GetCommandLineArgs())
+            foreach (string argument in Environment.GetCommandLineArgs())
             {
                 // Only the first argument with this prefix is checked. Any later one is never
                 // looked at.
-                if (a.StartsWith(parameter))
+                if (argument.StartsWith(parameter))
                 {
                     // With "-mode", "-mode=x" compares as "x". An argument with no "=" is compared
                     // whole.
-                    var parameters = a.Replace(parameter + "=", "");
-                    return parameters == expectedValue;
+                    var value = argument.Replace(parameter + "=", "");
+                    return value == expectedValue;
                 }
             }
 
